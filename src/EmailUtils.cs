@@ -75,7 +75,7 @@ public class EmailUtils
 
             }
 
-            if (RepresentitiveEmail.Length == 0)
+            if (String.IsNullOrEmpty(RepresentitiveEmail))
             {
                 RepresentitiveEmail =  System.Configuration.ConfigurationManager.AppSettings["RepresentitiveDefaultEmail"].ToString();
             }
@@ -168,7 +168,7 @@ public class EmailUtils
                     msg.AlternateViews.Add(AlternateView.CreateAlternateViewFromString(text, null, "text/plain"));
                     msg.AlternateViews.Add(AlternateView.CreateAlternateViewFromString(html, null, "text/html"));
 
-                    SmtpClient client = new SmtpClient("smtp.sendgrid.net", Convert.ToInt32(587));
+                    SmtpClient client = new SmtpClient();
 
                     NetworkCredential basicCredential =  new NetworkCredential("SENDGRID_USERNAME", "SENDGRID_PASSWORD");
                     client.Credentials = basicCredential;

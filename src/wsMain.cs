@@ -167,7 +167,7 @@ public class wsMain : System.Web.Services.WebService {
             }
             dc.SubmitChanges();
             ret = cart1.Id.ToString();
-            EmailUtils.SendOrderConfirmation(member, cart1.Id, "~/email/OrderConfirm.html");
+            EmailUtils.SendOrderConfirmation(member, cart1.Id, Server.MapPath("~/email/OrderConfirm.html"));
         }
         catch (Exception ex)
         {
