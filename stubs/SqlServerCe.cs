@@ -215,10 +215,6 @@ namespace System.Data.SqlServerCe
         public override long GetInt64(int ordinal) { return Get<long>(ordinal); }
         public override string GetString(int ordinal) { return Get<string>(ordinal); }
 
-        public override Guid GetGuid(int ordinal)
-        {
-            var value = GetValue(ordinal);
-            return value is Guid ? (Guid)value : new Guid(value.ToString());
-        }
+        public override Guid GetGuid(int ordinal) { return inner.GetGuid(ordinal); }
     }
 }
