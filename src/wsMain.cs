@@ -148,26 +148,33 @@ public class wsMain : System.Web.Services.WebService {
             var dc = new dcMarketDataContext();
             var dmis = new dcTorvodexDataContext();
 
-            var cId = dc.Purchasings.Max(u => (int?)u.Id)+1;
-            var cartdata = new mOrderToAdd();
-            cartdata = (mOrderToAdd)Newtonsoft.Json.JsonConvert.DeserializeObject<mOrderToAdd>(decodedString);
-            var memberID = Convert.ToInt32(cartdata.mId);
-            var token = cartdata.token;
-            var member = dmis.tMembers.First(u => (u.member_id == memberID));
-            var cart1 = new Purchasing();
-            cart1.PurcasheDate = DateTime.Now;
-            cart1.MemberID = memberID;
-            cart1.Id = Convert.ToInt32(cId);
-            dc.Purchasings.InsertOnSubmit(cart1);
-            dc.SubmitChanges();
-            foreach (var itm in cartdata.cartData)
+            dc.Connection.Open();
+            // One transaction for the next id, the order and its lines: an order is saved whole or not at all,
+            // and carts saved at the same time wait for each other instead of taking the same id.
+            using (dc.Transaction = dc.Connection.BeginTransaction(System.Data.IsolationLevel.Serializable))
             {
-                itm.PurchId = cart1.Id;
-                dc.PurchasingItems.InsertOnSubmit(itm);
+                var cId = dc.Purchasings.Max(u => (int?)u.Id)+1;
+                var cartdata = new mOrderToAdd();
+                cartdata = (mOrderToAdd)Newtonsoft.Json.JsonConvert.DeserializeObject<mOrderToAdd>(decodedString);
+                var memberID = Convert.ToInt32(cartdata.mId);
+                var token = cartdata.token;
+                var member = dmis.tMembers.First(u => (u.member_id == memberID));
+                var cart1 = new Purchasing();
+                cart1.PurcasheDate = DateTime.Now;
+                cart1.MemberID = memberID;
+                cart1.Id = Convert.ToInt32(cId);
+                dc.Purchasings.InsertOnSubmit(cart1);
+                dc.SubmitChanges();
+                foreach (var itm in cartdata.cartData)
+                {
+                    itm.PurchId = cart1.Id;
+                    dc.PurchasingItems.InsertOnSubmit(itm);
+                }
+                dc.SubmitChanges();
+                dc.Transaction.Commit();
+                ret = cart1.Id.ToString();
+                EmailUtils.SendOrderConfirmation(member, cart1.Id, Server.MapPath("~/email/OrderConfirm.html"));
             }
-            dc.SubmitChanges();
-            ret = cart1.Id.ToString();
-            EmailUtils.SendOrderConfirmation(member, cart1.Id, Server.MapPath("~/email/OrderConfirm.html"));
         }
         catch (Exception ex)
         {

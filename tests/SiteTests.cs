@@ -120,8 +120,13 @@ public class SiteTests
             Assert.Contains(">$12.25<", mail);
         }
 
+        var saved = Enumerable.Range(0, 8).AsParallel().WithDegreeOfParallelism(8).Select(i => Convert.ToInt32(SaveCart(42, 40, 1)));
+        Assert.Equal(8, saved.Distinct().Count());
+
         var orders = site.Sql("Market", "SELECT COUNT(*) FROM Purchasings");
         Assert.Contains("Err", SaveCart(4999, 40, 1));
+        var noLines = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("{\"mId\":\"40\",\"token\":\"t\"}"));
+        Assert.Contains("Err", site.Call("SaveCart", "{\"cart\":\"" + noLines + "\"}"));
         Assert.Equal(orders, site.Sql("Market", "SELECT COUNT(*) FROM Purchasings"));
     }
 
