@@ -168,12 +168,13 @@ public class EmailUtils
                     msg.AlternateViews.Add(AlternateView.CreateAlternateViewFromString(text, null, "text/plain"));
                     msg.AlternateViews.Add(AlternateView.CreateAlternateViewFromString(html, null, "text/html"));
 
-                    SmtpClient client = new SmtpClient();
+                    using (SmtpClient client = new SmtpClient())
+                    {
+                        NetworkCredential basicCredential =  new NetworkCredential("SENDGRID_USERNAME", "SENDGRID_PASSWORD");
+                        client.Credentials = basicCredential;
 
-                    NetworkCredential basicCredential =  new NetworkCredential("SENDGRID_USERNAME", "SENDGRID_PASSWORD");
-                    client.Credentials = basicCredential;
-
-                    client.Send(msg);
+                        client.Send(msg);
+                    }
                 }
             }
             catch (System.Exception)

@@ -41,30 +41,35 @@ public class pdfUtils
 
         PdfReader pdfReader = new PdfReader(fileName);
 
-        // iTextSharp numbers pages from 1, so the loop bound is inclusive.
-        for (int page = 1; page <= pdfReader.NumberOfPages; page++)
+        try
         {
-            ITextExtractionStrategy strategy = new SimpleTextExtractionStrategy();
-            string currentText = iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(pdfReader, page, strategy);
-
-            // Both kinds of newline become a single separator. A CRLF pair therefore produces an
-            // empty line, which the word filter drops.
-            currentText = currentText.Replace("\n", "~");
-            currentText = currentText.Replace("\r", "~");
-        
-            string[] lines = currentText.Split('~');
-            int count;
-            foreach (var line in lines)
+            // iTextSharp numbers pages from 1, so the loop bound is inclusive.
+            for (int page = 1; page <= pdfReader.NumberOfPages; page++)
             {
-                count = GetWordsCount(line);
-                if (count > 4 && line.IndexOf("©") < 0)
+                ITextExtractionStrategy strategy = new SimpleTextExtractionStrategy();
+                string currentText = iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(pdfReader, page, strategy);
+
+                // Both kinds of newline become a single separator. A CRLF pair therefore produces an
+                // empty line, which the word filter drops.
+                currentText = currentText.Replace("\n", "~");
+                currentText = currentText.Replace("\r", "~");
+        
+                string[] lines = currentText.Split('~');
+                int count;
+                foreach (var line in lines)
                 {
-                    contents = contents + " " + line;
+                    count = GetWordsCount(line);
+                    if (count > 4 && line.IndexOf("©") < 0)
+                    {
+                        contents = contents + " " + line;
+                    }
                 }
             }
         }
-        // Close is skipped if extraction throws, leaving the file open.
-        pdfReader.Close();
+        finally
+        {
+            pdfReader.Close();
+        }
 
         contents = contents.Replace("\n", "<br/>");
         contents = contents.Replace("\r", "<br/>");

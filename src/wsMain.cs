@@ -255,7 +255,7 @@ public class appCategoriesTree
                     Id = o.Id,
                     parent = !o.ParentId.HasValue ? -1 : o.ParentId.Value,
                     name = o.Category1,
-                    sort = o.Sort.Value
+                    sort = o.Sort.GetValueOrDefault()
                 }).ToList();
 
                 list = catsList;
