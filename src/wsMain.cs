@@ -154,8 +154,7 @@ public class wsMain : System.Web.Services.WebService {
             using (dc.Transaction = dc.Connection.BeginTransaction(System.Data.IsolationLevel.Serializable))
             {
                 var cId = dc.Purchasings.Max(u => (int?)u.Id)+1;
-                var cartdata = new mOrderToAdd();
-                cartdata = (mOrderToAdd)Newtonsoft.Json.JsonConvert.DeserializeObject<mOrderToAdd>(decodedString);
+                var cartdata = Newtonsoft.Json.JsonConvert.DeserializeObject<mOrderToAdd>(decodedString);
                 var memberID = Convert.ToInt32(cartdata.mId);
                 var token = cartdata.token;
                 var member = dmis.tMembers.First(u => (u.member_id == memberID));
